@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Sizes this object to the summed heights of its children.
+/// </summary>
+public class SetHeight : MonoBehaviour
+{
+    private RectTransform[] UINun; //当下界面下的所有子物体
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        SetChildrenHeight();
+    }
+
+    public void SetChildrenHeight()
+    {
+        UINun = this.gameObject.GetComponentsInChildren<RectTransform>();
+        float Hight = 0f; //用于记录该物体的总长度
+
+        for (int i = 0; i < UINun.Length; i++)
+        {          
+            // A child counts only when its parent's name equals this object's name.
+            // GetComponentsInChildren also returns this object and deeper descendants.
+            if (UINun[i].parent.name == this.gameObject.name)
+            { 
+                Hight += UINun[i].sizeDelta.y;
+            }
+        }
+
+        this.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, Hight);
+        // The y offset is minus the new height, e.g. children of 100 and 200 give height 300 at y
+        // -300.
+        this.gameObject.GetComponent<RectTransform>().anchoredPosition =
+            new Vector2(0f, -1 * this.gameObject.GetComponent<RectTransform>().sizeDelta.y);
+    }
+
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+
+}

@@ -1,0 +1,77 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class WrokManager : MonoBehaviour
+{
+    public Text WorkTitleText;
+    public Text WorkName;
+    public Image WorkBg;
+    public Image WorkTitleBg;
+    public float CloseTime = 0;
+
+    private bool isActive;
+
+    private float FlaseActiveRGB = 0.5f;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+
+
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    public bool IsActive
+    {
+        get
+        {
+            return isActive;
+        }
+        set
+        {
+            isActive = value;
+            // Unlocked entries keep full colour; locked ones are tinted to FlaseActiveRGB (0.5),
+            // half brightness, while staying fully opaque.
+            if (isActive)
+            {
+        
+                WorkBg.color = new Color(1,1,1, 1);
+                WorkTitleBg.color = new Color(1, 1, 1, 1);
+                WorkTitleText.color = new Color(1, 1, 1, 1);
+                WorkName.color = new Color(1, 1, 1, 1);
+            }
+            else
+            {
+                WorkBg.color = new Color(FlaseActiveRGB, FlaseActiveRGB, FlaseActiveRGB, 1);
+                WorkTitleBg.color = new Color(FlaseActiveRGB, FlaseActiveRGB, FlaseActiveRGB, 1);
+                WorkTitleText.color = new Color(FlaseActiveRGB, FlaseActiveRGB, FlaseActiveRGB, 1);
+                WorkName.color = new Color(FlaseActiveRGB, FlaseActiveRGB, FlaseActiveRGB, 1);
+            }
+        }
+    }
+
+
+    /// <summary>
+    /// The title text shows the point value. With isClose, the entry destroys itself after
+    /// CloseTime seconds, which is at the end of the frame when CloseTime is 0.
+    /// </summary>
+    public void SettingWork(string workName, int workNum,bool _isActive,bool isClose)
+    {
+
+        WorkName.text = workName;
+        WorkTitleText.text = workNum.ToString();
+        IsActive = _isActive;
+
+        if (isClose)
+        {
+            Destroy(gameObject, CloseTime);
+        }
+
+    }
+}
