@@ -27,7 +27,7 @@ public class PostManager : MonoBehaviour
 
     public TishiWinManager tishiWinManager;
 
-    static string URL = "https://www.puzzlescores.example";
+    static string URL = System.Environment.GetEnvironmentVariable("SCORE_SERVICE_URL") ?? "https://www.puzzlescores.example";
     string GameName = "第十道推理题";
 
     /// <summary>
@@ -200,7 +200,7 @@ public class PostManager : MonoBehaviour
         form.AddField("key", "YOUR_API_KEY");
         form.AddField("name", InputText.GetComponent<Text>().text);
         // Refreshes the achievement total before it is read into the score.
-        workWinManager.UpdateWorkWin();
+        workWinManager.ListAddWork();
         print(workWinManager.WorkNum);
         // Score is achievement points plus ten per level, e.g. 12 points at level 3 gives 42.
         form.AddField("score", workWinManager.WorkNum + (PlayerPrefs.GetInt("lv", 1) * 10));
