@@ -96,6 +96,11 @@ public class Game
         {
             return e.Message + "\n" + Help;
         }
+        catch (Exception e)
+        {
+            // As in the engine, a click whose script fails is logged and the game goes on.
+            UnityEngine.Debug.Log(e);
+        }
         Frames(0.5f);
         return held + Screen();
     }
