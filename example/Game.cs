@@ -16,6 +16,7 @@ public class Game
 {
     public readonly Scene Scene = new Scene();
     readonly Dictionary<string, Action<string[]>> commands;
+    string held;
 
     public Game()
     {
@@ -104,8 +105,6 @@ public class Game
         Frames(0.5f);
         return held + Screen();
     }
-
-    string held;
 
     /// <summary>
     /// Runs frames at 60 a second, in real time, as the engine would.
