@@ -276,9 +276,9 @@ public class PostManager : MonoBehaviour
             tishiText.GetComponent<Text>().text = "请输入名字后再进行提交";
             return;
         }
-        // Byte length is in the platform default encoding, so the allowed character count depends
-        // on the platform and script; 11 bytes or more is rejected.
-        if (System.Text.Encoding.Default.GetBytes(InputText.GetComponent<Text>().text).Length >= 11 )
+        // Byte length is counted as GBK does, two for a Chinese character and one for a letter, on
+        // every platform: five Chinese characters or ten letters pass; 11 bytes or more is rejected.
+        if (System.Linq.Enumerable.Sum(InputText.GetComponent<Text>().text, c => c < 128 ? 1 : 2) >= 11 )
         {
             tishiText.GetComponent<Text>().color = Color.red;
             tishiText.GetComponent<Text>().text = "名字不能大于五个字";

@@ -55,7 +55,7 @@ public class SetDownButtonManager : MonoBehaviour, IPointerClickHandler, IEndDra
                 float JuliY = ProblemPre.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition3D.y + (ProblemPre.transform.GetSiblingIndex() - DropIndex) * ProblemPre.GetComponent<RectTransform>().sizeDelta.y; //得到需要下降的距离
 
                 ProblemPre.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition =
-                    new Vector2(0f, ProblemPre.GetComponent<RectTransform>().sizeDelta.y + JuliY);
+                    new Vector2(0f, JuliY);
             }
             else
             {
@@ -80,7 +80,7 @@ public class SetDownButtonManager : MonoBehaviour, IPointerClickHandler, IEndDra
                 float JuliY = ProblemPre.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition3D.y + (ProblemPre.transform.GetSiblingIndex() - DropIndex) * ProblemPre.GetComponent<RectTransform>().sizeDelta.y; //得到需要上升的距离
 
                 ProblemPre.transform.parent.gameObject.GetComponent<RectTransform>().anchoredPosition =
-                    new Vector2(0f, JuliY - ProblemPre.GetComponent<RectTransform>().sizeDelta.y);
+                    new Vector2(0f, JuliY);
             }
             else
             {

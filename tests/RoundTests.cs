@@ -152,6 +152,11 @@ public class RoundTests
         Assert.Contains("<SelectFrame red>", screen.Substring(0, screen.IndexOf("released:")));
         Assert.DoesNotContain("<SelectFrame", screen.Substring(screen.IndexOf("released:")));
         Assert.Equal(0, Play.Question(game, 3).transform.GetSiblingIndex());
+        Assert.Equal(y - 400f, ListY(game), 2);
+
+        game.Command("drag 3 down long");
+        Assert.Equal(2, Play.Question(game, 3).transform.GetSiblingIndex());
+        Assert.Equal(y + 400f, ListY(game), 2);
     }
 
     [Fact]

@@ -44,7 +44,7 @@ public class ScoreTests
         Play.Serve();
         var game = AfterRound();
         Assert.Contains("请输入名字后再进行提交 (red)", game.Command("name") + game.Command("post"));
-        game.Command("name 一二三四");
+        game.Command("name 一二三四五六");
         Assert.Contains("名字不能大于五个字 (red)", game.Command("post"));
         game.Command("name 小明");
         var screen = game.Command("post");
