@@ -22,7 +22,7 @@ public class Administrator : MonoBehaviour
     /// Height in UI units of one problem's text block; TextProblem multiplies it by the problem
     /// count, e.g. 10 problems gives 3880.
     /// </summary>
-    private static int ProblemTextHight = 388;
+    private static int ProblemTextHeight = 388;
     void Start()
     {
         
@@ -43,7 +43,7 @@ public class Administrator : MonoBehaviour
 
         // Resets the output box to a single-problem height before the status message replaces any
         // earlier text dump.
-        InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, ProblemTextHight);
+        InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, ProblemTextHeight);
         // Moves the output box to y = -10000; every action here does the same before writing to
         // it.
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, -10000);
@@ -67,7 +67,7 @@ public class Administrator : MonoBehaviour
 
     public void AddLv()
     {
-        InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, ProblemTextHight);
+        InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, -10000);
         ListProblem.GetComponent<StartTRP>().CleanProblemObject();
         InputText.GetComponent<Text>().text = "设置成功";
@@ -95,7 +95,7 @@ public class Administrator : MonoBehaviour
     /// </summary>
     public void LookAnswer(GameObject textProblemText)
     {
-        InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, ProblemTextHight);
+        InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, -10000);
         List<Problem> listProblem = ListProblem.GetComponent<StartTRP>().listProblem;
         // With no generated problems nothing is toggled and the button label is left unchanged.
@@ -139,7 +139,7 @@ public class Administrator : MonoBehaviour
     /// </summary>
     public void TextProblem()
     {
-        InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, ProblemTextHight * ListProblem.GetComponent<StartTRP>().GetMaxProblem());
+        InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, ProblemTextHeight * ListProblem.GetComponent<StartTRP>().GetMaxProblem());
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, -10000);
         List <Problem> listProblem = ListProblem.GetComponent<StartTRP>().listProblem;
         InputText.GetComponent<Text>().text = string.Empty;

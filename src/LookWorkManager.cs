@@ -10,7 +10,7 @@ public class LookWorkManager : MonoBehaviour
 
     public GameObject Work;
 
-    RectTransform[] UINun;
+    RectTransform[] UIChildren;
     // Start is called before the first frame update
     void Start()
     {
@@ -137,15 +137,15 @@ public class LookWorkManager : MonoBehaviour
     {
 
         // GetComponentsInChildren includes this object itself, whose parent is some other object.
-        UINun = this.gameObject.GetComponentsInChildren<RectTransform>();
+        UIChildren = this.gameObject.GetComponentsInChildren<RectTransform>();
         float sizeDeltaY = 0f;
-        for (int i = 0; i < UINun.Length; i++)
+        for (int i = 0; i < UIChildren.Length; i++)
         {
             // Direct children are found by parent name, so a deeper descendant whose parent has
             // the same name would also be counted.
-            if (UINun[i].parent.name == this.gameObject.name)
+            if (UIChildren[i].parent.name == this.gameObject.name)
             {
-                sizeDeltaY += UINun[i].sizeDelta.y;
+                sizeDeltaY += UIChildren[i].sizeDelta.y;
             }
             
         }

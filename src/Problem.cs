@@ -16,7 +16,7 @@ public class Problem : MonoBehaviour
 
     private string problemText = string.Empty;
     private string[] arrAnswer = new string[4];
-    private List<string> paramater = new List<string>();
+    private List<string> parameter = new List<string>();
 
     private bool isCopy = true;
 
@@ -248,11 +248,11 @@ public class Problem : MonoBehaviour
     {
         get
         {
-            return paramater;
+            return parameter;
         }
         set
         {
-            paramater = value;
+            parameter = value;
         }
     }
     #endregion
@@ -296,23 +296,23 @@ public class Problem : MonoBehaviour
 
 
             case 3:
-                re = index.ToString() + "." + "以下选项中哪道题的答案与第" + paramater[0] + "题相同：";
+                re = index.ToString() + "." + "以下选项中哪道题的答案与第" + parameter[0] + "题相同：";
                 break;
 
             case 4:
-                re = index.ToString() + "." + "以下选项中哪两道题的答案与第" + paramater[0] + "题相同：";
+                re = index.ToString() + "." + "以下选项中哪两道题的答案与第" + parameter[0] + "题相同：";
                 break;
 
             case 5:
-                re = index.ToString() + "." + "在这" + paramater[0] + "道题中，被选中次数最少的选项字母为：";
+                re = index.ToString() + "." + "在这" + parameter[0] + "道题中，被选中次数最少的选项字母为：";
                 break;
 
             case 6:
-                re = index.ToString() + "." + "在这" + paramater[0] + "道题中，被选中次数最多的选项字母为：";
+                re = index.ToString() + "." + "在这" + parameter[0] + "道题中，被选中次数最多的选项字母为：";
                 break;
 
             case 7:
-                re = index.ToString() + "." + "在这" + paramater[0] + "道题中，ABCD四个字母出现次数最多与最少值的差为：";
+                re = index.ToString() + "." + "在这" + parameter[0] + "道题中，ABCD四个字母出现次数最多与最少值的差为：";
                 break;
 
             case 8:
@@ -320,11 +320,11 @@ public class Problem : MonoBehaviour
                 break;
 
             case 9:
-                re = index.ToString() + "." + "以下选项中哪道题的答案与第" + paramater[0] + "题的答案在字母上不相邻：";
+                re = index.ToString() + "." + "以下选项中哪道题的答案与第" + parameter[0] + "题的答案在字母上不相邻：";
                 break;
 
             case 10:
-                re = index.ToString() + "." + "以下选项中哪两道题的答案与第" + paramater[0] + "题的答案在字母中不相邻：";
+                re = index.ToString() + "." + "以下选项中哪两道题的答案与第" + parameter[0] + "题的答案在字母中不相邻：";
                 break;
 
             case 11:
@@ -336,25 +336,25 @@ public class Problem : MonoBehaviour
                 break;
 
             case 13:
-                re = index.ToString() + "." + "以下选项中哪题的答案与第" + paramater[0] + "题的答案在字母中相邻：";
+                re = index.ToString() + "." + "以下选项中哪题的答案与第" + parameter[0] + "题的答案在字母中相邻：";
                 break;
 
             case 14:
-                re = index.ToString() + "." + "以下选项中哪两道题的答案与第" + paramater[0] + "题的答案在字母中相邻：";
+                re = index.ToString() + "." + "以下选项中哪两道题的答案与第" + parameter[0] + "题的答案在字母中相邻：";
                 break;
 
             case 15:
-                re = index.ToString() + "." + "已知(" + paramater[0] + "题与" + paramater[1] + "题的答案值" + paramater[2] + ")与("
-                    + paramater[3] + "题与" + paramater[4] + "题的答案值" + paramater[5] + ")的真假性相反，那么X为：";
+                re = index.ToString() + "." + "已知(" + parameter[0] + "题与" + parameter[1] + "题的答案值" + parameter[2] + ")与("
+                    + parameter[3] + "题与" + parameter[4] + "题的答案值" + parameter[5] + ")的真假性相反，那么X为：";
                 break;
 
             case 16:
-                re = index.ToString() + "." + "已知(" + paramater[0] + "题与" + paramater[1] + "题的答案值" + paramater[2] + ")与("
-                    + paramater[3] + "题与" + paramater[4] + "题的答案值" + paramater[5] + ")的真假性相同，那么X为：";
+                re = index.ToString() + "." + "已知(" + parameter[0] + "题与" + parameter[1] + "题的答案值" + parameter[2] + ")与("
+                    + parameter[3] + "题与" + parameter[4] + "题的答案值" + parameter[5] + ")的真假性相同，那么X为：";
                 break;
 
             case 17:
-                re = index.ToString() + "." + "请问第" + paramater[0] + "题的答案为：";
+                re = index.ToString() + "." + "请问第" + parameter[0] + "题的答案为：";
                 break;
 
         }

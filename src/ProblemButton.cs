@@ -15,7 +15,7 @@ public class ProblemButton : MonoBehaviour
 
     public int OnAnswerNun = 5;
 
-    int OnNun = 0;
+    int OnNum = 0;
     // Start is called before the first frame update
     void Start()
     {
@@ -52,14 +52,14 @@ public class ProblemButton : MonoBehaviour
 
         // Every click but the sixth hides the answer; after OnAnswerNun clicks (5 by default) the
         // next click resets the count and leaves the answer as it is.
-        if (OnNun >= OnAnswerNun)
+        if (OnNum >= OnAnswerNun)
         {
-            OnNun = 0;
+            OnNum = 0;
             return;
         }
         else
         {
-            OnNun++;
+            OnNum++;
             SetAnswerButton(false);
         }
     }

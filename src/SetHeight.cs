@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class SetHeight : MonoBehaviour
 {
-    private RectTransform[] UINun; //当下界面下的所有子物体
+    private RectTransform[] UIChildren; //当下界面下的所有子物体
 
     // Start is called before the first frame update
     void Start()
@@ -15,20 +15,20 @@ public class SetHeight : MonoBehaviour
 
     public void SetChildrenHeight()
     {
-        UINun = this.gameObject.GetComponentsInChildren<RectTransform>();
-        float Hight = 0f; //用于记录该物体的总长度
+        UIChildren = this.gameObject.GetComponentsInChildren<RectTransform>();
+        float Height = 0f; //用于记录该物体的总长度
 
-        for (int i = 0; i < UINun.Length; i++)
+        for (int i = 0; i < UIChildren.Length; i++)
         {          
             // A child counts only when its parent's name equals this object's name.
             // GetComponentsInChildren also returns this object and deeper descendants.
-            if (UINun[i].parent.name == this.gameObject.name)
+            if (UIChildren[i].parent.name == this.gameObject.name)
             { 
-                Hight += UINun[i].sizeDelta.y;
+                Height += UIChildren[i].sizeDelta.y;
             }
         }
 
-        this.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, Hight);
+        this.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, Height);
         // The y offset is minus the new height, e.g. children of 100 and 200 give height 300 at y
         // -300.
         this.gameObject.GetComponent<RectTransform>().anchoredPosition =

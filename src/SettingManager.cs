@@ -17,12 +17,12 @@ public class SettingManager : MonoBehaviour
     /// <summary>
     /// One text block is 388 units tall. Most buttons reset the output to this size.
     /// </summary>
-    static private int ProblemTextHight = 388; //抽取题目打印的节点长度
+    static private int ProblemTextHeight = 388; //抽取题目打印的节点长度
 
     public void DebugButton()
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, ProblemTextHight);
+            RectTransform.Axis.Vertical, ProblemTextHeight);
         // Every button first restores the output area's size and places it at y -10000 before
         // writing new text.
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
@@ -48,22 +48,22 @@ public class SettingManager : MonoBehaviour
     /// </summary>
     private string ToEnAnswer(int Answer)
     {
-        string EnError = string.Empty;
+        string EnAnswer = string.Empty;
         switch (Answer)
         {
-            case 1: EnError = "A"; break;
-            case 2: EnError = "B"; break;
-            case 3: EnError = "C"; break;
-            case 4: EnError = "D"; break;
+            case 1: EnAnswer = "A"; break;
+            case 2: EnAnswer = "B"; break;
+            case 3: EnAnswer = "C"; break;
+            case 4: EnAnswer = "D"; break;
         }
-        return EnError;
+        return EnAnswer;
     }
 
     //背景音乐
     public void AudioButton()
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, ProblemTextHight);
+            RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
         if (ListProblem.GetComponent<AudioSource>().isPlaying == false)
         {
@@ -81,7 +81,7 @@ public class SettingManager : MonoBehaviour
     public void RymerButton()
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, ProblemTextHight);
+            RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
         InputText.GetComponent<Text>().text = ListProblem.GetComponent<StartTRP>().RymerText;
     }
@@ -90,9 +90,9 @@ public class SettingManager : MonoBehaviour
     public void GetProblemButton()
     {
         // The area grows one block per problem, e.g. 5 problems × 388 = 1940.
-        int Hight = ListProblem.GetComponent<StartTRP>().GetMaxProblem() * ProblemTextHight;
+        int Height = ListProblem.GetComponent<StartTRP>().GetMaxProblem() * ProblemTextHeight;
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, Hight);
+            RectTransform.Axis.Vertical, Height);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
         List<Problem> PList = ListProblem.GetComponent<StartTRP>().listProblem;
 
@@ -114,7 +114,7 @@ public class SettingManager : MonoBehaviour
     public void LoveButton()
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, ProblemTextHight);
+            RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
         InputText.GetComponent<Text>().text = "如果你跟我一样喜欢思考喜欢推理，并觉得这游戏很有意义，给个好评可否！！！";
     }
@@ -123,7 +123,7 @@ public class SettingManager : MonoBehaviour
     public void EmailButton()
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, ProblemTextHight);
+            RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
         InputText.GetComponent<Text>().text = "作者邮箱：author@mail.example";
     }
@@ -132,7 +132,7 @@ public class SettingManager : MonoBehaviour
     public void MoneyButton()
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, ProblemTextHight);
+            RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
 
         InputText.GetComponent<Text>().text = "正所谓不能氪金的游戏不是好游戏";
@@ -144,7 +144,7 @@ public class SettingManager : MonoBehaviour
     public void WorkButton()
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, ProblemTextHight);
+            RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
 
         // The grey mask is closed before the work window is opened.
@@ -156,7 +156,7 @@ public class SettingManager : MonoBehaviour
     public void OtherButton()
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, ProblemTextHight);
+            RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
         InputText.GetComponent<Text>().text = "退出游戏";
         BoolWindow.GetComponent<BoolWindowManager>().TextGameObject.GetComponent<Text>().text = "是否关闭游戏？"; //都使用同一个图层进行处理
@@ -172,7 +172,7 @@ public class SettingManager : MonoBehaviour
     public void RemLvIndex()
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, ProblemTextHight);
+            RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
         // Changing the level clears the current problems first, even when the limit blocks the
         // change.
@@ -201,7 +201,7 @@ public class SettingManager : MonoBehaviour
     public void AddLvIndex()
     {
         InputText.gameObject.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(
-            RectTransform.Axis.Vertical, ProblemTextHight);
+            RectTransform.Axis.Vertical, ProblemTextHeight);
         InputText.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -10000f);
         ListProblem.GetComponent<StartTRP>().CleanProblemObject();
         LvIndexText.GetComponent<Text>().color = Color.white;

@@ -1558,19 +1558,19 @@ public class StartTRP : MonoBehaviour {
                 ArrRand(listInt);
 
                 //判断最小值
-                int MiAns = MinAnswer();
+                int MinAns = MinAnswer();
 
                 for (var i = 1; i < 5; i++)
                 {
                     if (i == problem.Answer)
                     {
-                        problem.ArrAnswer[i - 1] = ToEnAnswer(MiAns);
+                        problem.ArrAnswer[i - 1] = ToEnAnswer(MinAns);
                     }
                     else
                     {
-                        // Skipping over MiAns costs two steps of index. Three wrong slots
+                        // Skipping over MinAns costs two steps of index. Three wrong slots
                         // therefore read at most four entries of listInt and stay in bounds.
-                        if (listInt[index] == MiAns) //存在最小值
+                        if (listInt[index] == MinAns) //存在最小值
                         {
                             index++;
                             problem.ArrAnswer[i - 1] = ToEnAnswer(listInt[index]);
@@ -1601,17 +1601,17 @@ public class StartTRP : MonoBehaviour {
                 var index = 0;
                 ArrRand(listInt);
 
-                int MiAns = MaxAnswer();
+                int MaxAns = MaxAnswer();
 
                 for (var i = 1; i < 5; i++)
                 {
                     if (i == problem.Answer)
                     {
-                        problem.ArrAnswer[i - 1] = ToEnAnswer(MiAns);
+                        problem.ArrAnswer[i - 1] = ToEnAnswer(MaxAns);
                     }
                     else
                     {
-                        if (listInt[index] == MiAns) //存在最大值
+                        if (listInt[index] == MaxAns) //存在最大值
                         {
                             index++;
                             problem.ArrAnswer[i - 1] = ToEnAnswer(listInt[index]);
@@ -1895,9 +1895,9 @@ public class StartTRP : MonoBehaviour {
             do
             {
                 //获取问题索引
-                var sd = GetProblem_X(0);
+                var proIndex = GetProblem_X(0);
                 RemoveList(problem.Parameter);
-                problem.Parameter.Add(sd.ToString());
+                problem.Parameter.Add(proIndex.ToString());
 
                 for (var i = 1; i < 5; i++)
                 {
@@ -1906,12 +1906,12 @@ public class StartTRP : MonoBehaviour {
                     //相同
                     if (i == problem.Answer)
                     {
-                        xx =GetProblem_X(GetRelationship("相邻",listProblem[sd-1].Answer));
+                        xx =GetProblem_X(GetRelationship("相邻",listProblem[proIndex-1].Answer));
                         problem.ArrAnswer[i - 1] = xx.ToString();
                     }
                     else
                     {
-                        yy =GetProblem_X(GetRelationship("不相邻",listProblem[sd-1].Answer));
+                        yy =GetProblem_X(GetRelationship("不相邻",listProblem[proIndex-1].Answer));
                         problem.ArrAnswer[i - 1] = yy.ToString();
                     }
                 }
@@ -2608,8 +2608,8 @@ public class StartTRP : MonoBehaviour {
         {
             string[] ansStringArr=new string[2];
             ansStringArr = problem.ArrAnswer[Answer - 1].Split('.');
-            int procon=int.Parse(problem.Parameter[0]);
-            return !IsAdjacent(int.Parse(ansStringArr[0]),procon) && !IsAdjacent(int.Parse(ansStringArr[1]),procon);
+            int proIndex=int.Parse(problem.Parameter[0]);
+            return !IsAdjacent(int.Parse(ansStringArr[0]),proIndex) && !IsAdjacent(int.Parse(ansStringArr[1]),proIndex);
         }
 
         private bool SetAnswer11(int Answer, Problem problem)
@@ -2895,23 +2895,23 @@ public class StartTRP : MonoBehaviour {
         {
             int[] arr = new int[4];
             ReGetAnswerCount(arr);
-            int MiAns = arr[0];
-            if (MiAns > arr[1])
+            int MinAns = arr[0];
+            if (MinAns > arr[1])
             {
-                MiAns = arr[1];
+                MinAns = arr[1];
             }
 
-            if (MiAns > arr[2])
+            if (MinAns > arr[2])
             {
-                MiAns = arr[2];
+                MinAns = arr[2];
             }
 
-            if (MiAns > arr[3])
+            if (MinAns > arr[3])
             {
-                MiAns = arr[3];
+                MinAns = arr[3];
             }
 
-            return ReGetAnswerNum(ToIntAnswer(problem.ArrAnswer[Answer-1]))==MiAns;
+            return ReGetAnswerNum(ToIntAnswer(problem.ArrAnswer[Answer-1]))==MinAns;
         }
 
         /// <summary>
@@ -2922,24 +2922,24 @@ public class StartTRP : MonoBehaviour {
         {
             int[] arr = new int[4];
             ReGetAnswerCount(arr);
-            int MiAns = arr[0];
-            if (MiAns < arr[1])
+            int MaxAns = arr[0];
+            if (MaxAns < arr[1])
             {
-                MiAns = arr[1];
+                MaxAns = arr[1];
             }
 
-            if (MiAns < arr[2])
+            if (MaxAns < arr[2])
             {
-                MiAns = arr[2];
+                MaxAns = arr[2];
             }
 
-            if (MiAns < arr[3])
+            if (MaxAns < arr[3])
             {
-                MiAns = arr[3];
+                MaxAns = arr[3];
             }
 
 
-            return ReGetAnswerNum(ToIntAnswer(problem.ArrAnswer[Answer-1]))==MiAns;
+            return ReGetAnswerNum(ToIntAnswer(problem.ArrAnswer[Answer-1]))==MaxAns;
         }
 
         /// <summary>
@@ -2950,20 +2950,20 @@ public class StartTRP : MonoBehaviour {
         {
             int[] arr = new int[4];
             ReGetAnswerCount(arr);
-            int MiAns = arr[0];
-            if (MiAns > arr[1])
+            int MinAns = arr[0];
+            if (MinAns > arr[1])
             {
-                MiAns = arr[1];
+                MinAns = arr[1];
             }
 
-            if (MiAns > arr[2])
+            if (MinAns > arr[2])
             {
-                MiAns = arr[2];
+                MinAns = arr[2];
             }
 
-            if (MiAns > arr[3])
+            if (MinAns > arr[3])
             {
-                MiAns = arr[3];
+                MinAns = arr[3];
             }
             
             int MaxAns = arr[0];
@@ -2982,7 +2982,7 @@ public class StartTRP : MonoBehaviour {
                 MaxAns = arr[3];
             }
 
-            int k = MaxAns - MiAns;
+            int k = MaxAns - MinAns;
 
 
             return problem.ArrAnswer[Answer-1]==k.ToString();
@@ -3008,8 +3008,8 @@ public class StartTRP : MonoBehaviour {
         {
             string[] ansStringArr=new string[2];
             ansStringArr = problem.ArrAnswer[Answer - 1].Split('.');
-            int procon=int.Parse(problem.Parameter[0]);
-            return !ReIsAdjacent(int.Parse(ansStringArr[0]),procon) && !ReIsAdjacent(int.Parse(ansStringArr[1]),procon);
+            int proIndex=int.Parse(problem.Parameter[0]);
+            return !ReIsAdjacent(int.Parse(ansStringArr[0]),proIndex) && !ReIsAdjacent(int.Parse(ansStringArr[1]),proIndex);
         }
 
         private bool ReSetAnswer11(int Answer, Problem problem)

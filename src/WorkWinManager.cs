@@ -35,12 +35,12 @@ public class WorkWinManager : MonoBehaviour
 
         // This also returns ListWork itself and deeper descendants; the parent-name check destroys
         // only its direct children.
-        RectTransform[] Childrens = ListWork.GetComponentsInChildren<RectTransform>();
-        for (int i = 0; i < Childrens.Length; i++)
+        RectTransform[] Children = ListWork.GetComponentsInChildren<RectTransform>();
+        for (int i = 0; i < Children.Length; i++)
         {
-            if (Childrens[i].parent.name == ListWork.name)
+            if (Children[i].parent.name == ListWork.name)
             {
-                Destroy(Childrens[i].gameObject);
+                Destroy(Children[i].gameObject);
             }
         }
         // Destroy takes effect at the end of the frame, so rebuilding is deferred until the old

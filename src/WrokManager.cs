@@ -11,7 +11,7 @@ public class WrokManager : MonoBehaviour
 
     private bool isActive;
 
-    private float FlaseActiveRGB = 0.5f;
+    private float FalseActiveRGB = 0.5f;
 
     // Start is called before the first frame update
     void Start()
@@ -36,7 +36,7 @@ public class WrokManager : MonoBehaviour
         set
         {
             isActive = value;
-            // Unlocked entries keep full colour; locked ones are tinted to FlaseActiveRGB (0.5),
+            // Unlocked entries keep full colour; locked ones are tinted to FalseActiveRGB (0.5),
             // half brightness, while staying fully opaque.
             if (isActive)
             {
@@ -48,10 +48,10 @@ public class WrokManager : MonoBehaviour
             }
             else
             {
-                WorkBg.color = new Color(FlaseActiveRGB, FlaseActiveRGB, FlaseActiveRGB, 1);
-                WorkTitleBg.color = new Color(FlaseActiveRGB, FlaseActiveRGB, FlaseActiveRGB, 1);
-                WorkTitleText.color = new Color(FlaseActiveRGB, FlaseActiveRGB, FlaseActiveRGB, 1);
-                WorkName.color = new Color(FlaseActiveRGB, FlaseActiveRGB, FlaseActiveRGB, 1);
+                WorkBg.color = new Color(FalseActiveRGB, FalseActiveRGB, FalseActiveRGB, 1);
+                WorkTitleBg.color = new Color(FalseActiveRGB, FalseActiveRGB, FalseActiveRGB, 1);
+                WorkTitleText.color = new Color(FalseActiveRGB, FalseActiveRGB, FalseActiveRGB, 1);
+                WorkName.color = new Color(FalseActiveRGB, FalseActiveRGB, FalseActiveRGB, 1);
             }
         }
     }
