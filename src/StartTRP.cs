@@ -1138,7 +1138,6 @@ public class StartTRP : MonoBehaviour {
         //是否答案数组相同
         private bool IsIdenArrAnswer(string[] i, string[] j)
         {
-            var matched = true;
             var arrAnss =new bool[4];
              
             if (i.Length == j.Length && j.Length == 4)
@@ -1160,7 +1159,7 @@ public class StartTRP : MonoBehaviour {
                 return false;
             }
 
-            if (arrAnss[0]==matched || arrAnss[1]==matched || arrAnss[2]==matched || arrAnss[3]==matched)
+            if (arrAnss[0] || arrAnss[1] || arrAnss[2] || arrAnss[3])
             {
                 return false;
             }
@@ -1206,10 +1205,9 @@ public class StartTRP : MonoBehaviour {
         /// </summary>
         private bool IsIdenAnsPar(string[] StrAnswer)
         {
-            string[] SArr=new string[2];
             for (var i = 0; i < StrAnswer.Length; i++)
             {
-               SArr=StrAnswer[i].Split('.'); 
+               string[] SArr=StrAnswer[i].Split('.'); 
                if (SArr[0] == SArr[1])
                {
                    return false;
@@ -2543,8 +2541,7 @@ public class StartTRP : MonoBehaviour {
 
         private bool SetAnswer2(int Answer, Problem problem)
         {
-            var s = new string[2];
-            s = problem.ArrAnswer[Answer - 1].Split('.');
+            var s = problem.ArrAnswer[Answer - 1].Split('.');
 
             // Both halves are 1-based question numbers taken from an "a.b" option.
             return IsIden(int.Parse(s[0]), int.Parse(s[1]));
@@ -2552,19 +2549,15 @@ public class StartTRP : MonoBehaviour {
 
         private bool SetAnswer3(int Answer, Problem problem)
         {
-            var result = false;
-
             var ansIndex = int.Parse(problem.ArrAnswer[Answer - 1]);
             var proIndex = int.Parse(problem.Parameter[0]);
-            result = IsIden(ansIndex, proIndex);
 
-            return result;
+            return IsIden(ansIndex, proIndex);
         }
 
         private bool SetAnswer4(int Answer, Problem problem)
         {
-            var xx = new string[2];
-            xx = problem.ArrAnswer[Answer - 1].Split('.');
+            var xx = problem.ArrAnswer[Answer - 1].Split('.');
             var proIndex = int.Parse(problem.Parameter[0]);
             return IsIden(int.Parse(xx[0]),int.Parse(xx[1])) && IsIden(proIndex, int.Parse(xx[1]));
         }
@@ -2590,8 +2583,7 @@ public class StartTRP : MonoBehaviour {
 
         private bool SetAnswer8(int Answer, Problem problem)
         {
-            var xx = new string[2];
-            xx = problem.ArrAnswer[Answer - 1].Split('.');
+            var xx = problem.ArrAnswer[Answer - 1].Split('.');
 
             return !IsAdjacent(int.Parse(xx[0]), int.Parse(xx[1]));
         }
@@ -2606,8 +2598,7 @@ public class StartTRP : MonoBehaviour {
 
         private bool SetAnswer10(int Answer, Problem problem)
         {
-            string[] ansStringArr=new string[2];
-            ansStringArr = problem.ArrAnswer[Answer - 1].Split('.');
+            string[] ansStringArr = problem.ArrAnswer[Answer - 1].Split('.');
             int proIndex=int.Parse(problem.Parameter[0]);
             return !IsAdjacent(int.Parse(ansStringArr[0]),proIndex) && !IsAdjacent(int.Parse(ansStringArr[1]),proIndex);
         }
@@ -2649,34 +2640,28 @@ public class StartTRP : MonoBehaviour {
 
         private bool SetAnswer12(int Answer, Problem problem)
         {
-            var b = true;
-            var xx = new string[2];
-            xx = problem.ArrAnswer[Answer - 1].Split('.');
+            var xx = problem.ArrAnswer[Answer - 1].Split('.');
 
-            return IsAdjacent(int.Parse(xx[0]), int.Parse(xx[1])) == b;
+            return IsAdjacent(int.Parse(xx[0]), int.Parse(xx[1]));
         }
 
         private bool SetAnswer13(int Answer, Problem problem)
         {
-            var b = true;
             int num1 = int.Parse(problem.ArrAnswer[Answer - 1]);
             int num2 = int.Parse(problem.Parameter[0]);
 
-            return IsAdjacent(listProblem[num1-1].Answer, listProblem[num2-1].Answer) == b;
+            return IsAdjacent(listProblem[num1-1].Answer, listProblem[num2-1].Answer);
         }
 
         private bool SetAnswer14(int Answer, Problem problem)
         {
-            var b = true;
-            var xx = new string[2];
-            xx = problem.ArrAnswer[Answer - 1].Split('.');
+            var xx = problem.ArrAnswer[Answer - 1].Split('.');
             int p = int.Parse(problem.Parameter[0]);
-            return IsAdjacent(int.Parse(xx[0]), p) == b && IsAdjacent(int.Parse(xx[1]), p) == b;
+            return IsAdjacent(int.Parse(xx[0]), p) && IsAdjacent(int.Parse(xx[1]), p);
         }
 
         private bool SetAnswer15(int Answer, Problem problem)
         {
-            var b = true;
             var xx = new[]
             {
                 problem.Parameter[0], problem.Parameter[1], problem.Parameter[2], problem.Parameter[3],
@@ -2694,7 +2679,7 @@ public class StartTRP : MonoBehaviour {
 
             if (xx[2] == "相同")
             {
-                ss[0] = IsIden(int.Parse(xx[0]), int.Parse(xx[1])) == b;
+                ss[0] = IsIden(int.Parse(xx[0]), int.Parse(xx[1]));
             }
             else if (xx[2] == "不相同")
             {
@@ -2702,7 +2687,7 @@ public class StartTRP : MonoBehaviour {
             }
             else if (xx[2] == "相邻")
             {
-                ss[0] = IsAdjacent(int.Parse(xx[0]), int.Parse(xx[1])) == b;
+                ss[0] = IsAdjacent(int.Parse(xx[0]), int.Parse(xx[1]));
             }
             else if (xx[2] == "不相邻")
             {
@@ -2712,7 +2697,7 @@ public class StartTRP : MonoBehaviour {
             //计算表达式B
             if (xx[5] == "相同")
             {
-                ss[1] = IsIden(int.Parse(xx[3]), int.Parse(xx[4])) == b;
+                ss[1] = IsIden(int.Parse(xx[3]), int.Parse(xx[4]));
             }
             else if (xx[5] == "不相同")
             {
@@ -2720,7 +2705,7 @@ public class StartTRP : MonoBehaviour {
             }
             else if (xx[5] == "相邻")
             {
-                ss[1] = IsAdjacent(int.Parse(xx[3]), int.Parse(xx[4])) == b;
+                ss[1] = IsAdjacent(int.Parse(xx[3]), int.Parse(xx[4]));
             }
             else if (xx[5] == "不相邻")
             {
@@ -2732,7 +2717,6 @@ public class StartTRP : MonoBehaviour {
         
         private bool SetAnswer16(int Answer, Problem problem)
         {
-            var b = true;
             var xx = new string[]
             {
                 problem.Parameter[0], problem.Parameter[1], problem.Parameter[2], problem.Parameter[3],
@@ -2750,7 +2734,7 @@ public class StartTRP : MonoBehaviour {
 
             if (xx[2] == "相同")
             {
-                ss[0] = IsIden(int.Parse(xx[0]), int.Parse(xx[1])) == b;
+                ss[0] = IsIden(int.Parse(xx[0]), int.Parse(xx[1]));
             }
             else if (xx[2] == "不相同")
             {
@@ -2758,7 +2742,7 @@ public class StartTRP : MonoBehaviour {
             }
             else if (xx[2] == "相邻")
             {
-                ss[0] = IsAdjacent(int.Parse(xx[0]), int.Parse(xx[1])) == b;
+                ss[0] = IsAdjacent(int.Parse(xx[0]), int.Parse(xx[1]));
             }
             else if (xx[2] == "不相邻")
             {
@@ -2768,7 +2752,7 @@ public class StartTRP : MonoBehaviour {
             //计算表达式B
             if (xx[5] == "相同")
             {
-                ss[1] = IsIden(int.Parse(xx[3]), int.Parse(xx[4])) == b;
+                ss[1] = IsIden(int.Parse(xx[3]), int.Parse(xx[4]));
             }
             else if (xx[5] == "不相同")
             {
@@ -2776,7 +2760,7 @@ public class StartTRP : MonoBehaviour {
             }
             else if (xx[5] == "相邻")
             {
-                ss[1] = IsAdjacent(int.Parse(xx[3]), int.Parse(xx[4])) == b;
+                ss[1] = IsAdjacent(int.Parse(xx[3]), int.Parse(xx[4]));
             }
             else if (xx[5] == "不相邻")
             {
@@ -2863,8 +2847,7 @@ public class StartTRP : MonoBehaviour {
 
         private bool ReSetAnswer2(int Answer, Problem problem)
         {
-            var s = new string[2];
-            s = problem.ArrAnswer[Answer - 1].Split('.');
+            var s = problem.ArrAnswer[Answer - 1].Split('.');
 
             return InputListAnswer[int.Parse(s[0])-1] == InputListAnswer[int.Parse(s[1])-1] ;
         }
@@ -2874,15 +2857,12 @@ public class StartTRP : MonoBehaviour {
             var ansIndex = InputListAnswer[int.Parse(problem.ArrAnswer[Answer - 1])-1];
             var proIndex = InputListAnswer[int.Parse(problem.Parameter[0])-1];
             
-            var result=ansIndex == proIndex;
-
-            return result;
+            return ansIndex == proIndex;
         }
 
         private bool ReSetAnswer4(int Answer, Problem problem)
         {
-            var xx = new string[2];
-            xx = problem.ArrAnswer[Answer - 1].Split('.');
+            var xx = problem.ArrAnswer[Answer - 1].Split('.');
             var proIndex = InputListAnswer[int.Parse(problem.Parameter[0])-1];
             return InputListAnswer[int.Parse(xx[0])-1] == InputListAnswer[int.Parse(xx[1])-1] && proIndex == InputListAnswer[int.Parse(xx[1])-1] ;
         }
@@ -2990,8 +2970,7 @@ public class StartTRP : MonoBehaviour {
 
         private bool ReSetAnswer8(int Answer, Problem problem)
         {
-            var xx = new string[2];
-            xx = problem.ArrAnswer[Answer - 1].Split('.');
+            var xx = problem.ArrAnswer[Answer - 1].Split('.');
 
             return !ReIsAdjacent(int.Parse(xx[0]), int.Parse(xx[1]));
         }
@@ -3006,8 +2985,7 @@ public class StartTRP : MonoBehaviour {
 
         private bool ReSetAnswer10(int Answer, Problem problem)
         {
-            string[] ansStringArr=new string[2];
-            ansStringArr = problem.ArrAnswer[Answer - 1].Split('.');
+            string[] ansStringArr = problem.ArrAnswer[Answer - 1].Split('.');
             int proIndex=int.Parse(problem.Parameter[0]);
             return !ReIsAdjacent(int.Parse(ansStringArr[0]),proIndex) && !ReIsAdjacent(int.Parse(ansStringArr[1]),proIndex);
         }
@@ -3049,34 +3027,28 @@ public class StartTRP : MonoBehaviour {
 
         private bool ReSetAnswer12(int Answer, Problem problem)
         {
-            var b = true;
-            var xx = new string[2];
-            xx = problem.ArrAnswer[Answer - 1].Split('.');
+            var xx = problem.ArrAnswer[Answer - 1].Split('.');
             
-            return ReIsAdjacent(int.Parse(xx[0]), int.Parse(xx[1])) == b;
+            return ReIsAdjacent(int.Parse(xx[0]), int.Parse(xx[1]));
         }
 
         private bool ReSetAnswer13(int Answer, Problem problem)
         {
-            var b = true;
             var num1 = int.Parse(problem.ArrAnswer[Answer - 1]);
             var num2 = int.Parse(problem.Parameter[0]);
 
-            return ReIsAdjacent(num1, num2) == b;
+            return ReIsAdjacent(num1, num2);
         }
 
         private bool ReSetAnswer14(int Answer, Problem problem)
         {
-            var b = true;
-            var xx = new string[2];
-            xx = problem.ArrAnswer[Answer - 1].Split('.');
+            var xx = problem.ArrAnswer[Answer - 1].Split('.');
             int p = int.Parse(problem.Parameter[0]);
-            return ReIsAdjacent(int.Parse(xx[0]), p) == b && ReIsAdjacent(int.Parse(xx[1]), p) == b;
+            return ReIsAdjacent(int.Parse(xx[0]), p) && ReIsAdjacent(int.Parse(xx[1]), p);
         }
 
         private bool ReSetAnswer15(int Answer, Problem problem)
         {
-            var b = true;
             var xx = new[]
             {
                 problem.Parameter[0], problem.Parameter[1], problem.Parameter[2], problem.Parameter[3],
@@ -3096,7 +3068,7 @@ public class StartTRP : MonoBehaviour {
 
             if (xx[2] == "相同")
             {
-                ss[0] = ReIsIden(int.Parse(xx[0]), int.Parse(xx[1])) == b;
+                ss[0] = ReIsIden(int.Parse(xx[0]), int.Parse(xx[1]));
             }
             else if (xx[2] == "不相同")
             {
@@ -3104,7 +3076,7 @@ public class StartTRP : MonoBehaviour {
             }
             else if (xx[2] == "相邻")
             {
-                ss[0] = ReIsAdjacent(int.Parse(xx[0]), int.Parse(xx[1])) == b;
+                ss[0] = ReIsAdjacent(int.Parse(xx[0]), int.Parse(xx[1]));
             }
             else if (xx[2] == "不相邻")
             {
@@ -3114,7 +3086,7 @@ public class StartTRP : MonoBehaviour {
             //计算表达式B
             if (xx[5] == "相同")
             {
-                ss[1] = ReIsIden(int.Parse(xx[3]), int.Parse(xx[4])) == b;
+                ss[1] = ReIsIden(int.Parse(xx[3]), int.Parse(xx[4]));
             }
             else if (xx[5] == "不相同")
             {
@@ -3122,7 +3094,7 @@ public class StartTRP : MonoBehaviour {
             }
             else if (xx[5] == "相邻")
             {
-                ss[1] = ReIsAdjacent(int.Parse(xx[3]), int.Parse(xx[4])) == b;
+                ss[1] = ReIsAdjacent(int.Parse(xx[3]), int.Parse(xx[4]));
             }
             else if (xx[5] == "不相邻")
             {
@@ -3135,7 +3107,6 @@ public class StartTRP : MonoBehaviour {
         
          private bool ReSetAnswer16(int Answer, Problem problem)
         {
-            var b = true;
             var xx = new string[]
             {
                 problem.Parameter[0], problem.Parameter[1], problem.Parameter[2], problem.Parameter[3],
@@ -3154,7 +3125,7 @@ public class StartTRP : MonoBehaviour {
 
             if (xx[2] == "相同")
             {
-                ss[0] = ReIsIden(int.Parse(xx[0]), int.Parse(xx[1])) == b;
+                ss[0] = ReIsIden(int.Parse(xx[0]), int.Parse(xx[1]));
             }
             else if (xx[2] == "不相同")
             {
@@ -3162,7 +3133,7 @@ public class StartTRP : MonoBehaviour {
             }
             else if (xx[2] == "相邻")
             {
-                ss[0] = ReIsAdjacent(int.Parse(xx[0]), int.Parse(xx[1])) == b;
+                ss[0] = ReIsAdjacent(int.Parse(xx[0]), int.Parse(xx[1]));
             }
             else if (xx[2] == "不相邻")
             {
@@ -3172,7 +3143,7 @@ public class StartTRP : MonoBehaviour {
             //计算表达式B
             if (xx[5] == "相同")
             {
-                ss[1] = ReIsIden(int.Parse(xx[3]), int.Parse(xx[4])) == b;
+                ss[1] = ReIsIden(int.Parse(xx[3]), int.Parse(xx[4]));
             }
             else if (xx[5] == "不相同")
             {
@@ -3180,7 +3151,7 @@ public class StartTRP : MonoBehaviour {
             }
             else if (xx[5] == "相邻")
             {
-                ss[1] = ReIsAdjacent(int.Parse(xx[3]), int.Parse(xx[4])) == b;
+                ss[1] = ReIsAdjacent(int.Parse(xx[3]), int.Parse(xx[4]));
             }
             else if (xx[5] == "不相邻")
             {

@@ -82,7 +82,7 @@ public class WorkWinManager : MonoBehaviour
     {
         int Num1 = lookWorkManager.ToWorkNum(WorkName);
 
-        GameObject NewWork = (GameObject)Instantiate(Work);
+        GameObject NewWork = Instantiate(Work);
         // The PlayerPrefs key is the achievement name; missing or 0 means locked, and only
         // unlocked entries add points.
         if (PlayerPrefs.GetInt(WorkName, 0) == 0)
