@@ -41,10 +41,10 @@ public class WrokManager : MonoBehaviour
             if (isActive)
             {
         
-                WorkBg.color = new Color(1,1,1, 1);
-                WorkTitleBg.color = new Color(1, 1, 1, 1);
-                WorkTitleText.color = new Color(1, 1, 1, 1);
-                WorkName.color = new Color(1, 1, 1, 1);
+                WorkBg.color = Color.white;
+                WorkTitleBg.color = Color.white;
+                WorkTitleText.color = Color.white;
+                WorkName.color = Color.white;
             }
             else
             {
